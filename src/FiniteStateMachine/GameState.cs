@@ -1,0 +1,31 @@
+using UnityEngine;
+
+namespace FrozenFramework.FiniteStateMachine
+{
+	/// <summary>
+	/// Subclasses get their machine through setFSM when the machine registers them on Start.
+	/// </summary>
+	public abstract class GameState : MonoBehaviour
+	{
+	
+		private FiniteStateMachine fsm;
+		
+		public FiniteStateMachine FSM {
+			get { 
+				return fsm; }	
+		}
+		
+		public void setFSM( FiniteStateMachine newFSM ) {
+			fsm = newFSM;
+		}
+		
+		public abstract void OnEnter();
+		public abstract void OnExit();
+		public abstract void OnUpdate();
+		/// <summary>
+		/// The machine shown calls OnUpdate only; OnFixedUpdate is not called by it.
+		/// </summary>
+		public abstract void OnFixedUpdate();
+		
+	}
+}
