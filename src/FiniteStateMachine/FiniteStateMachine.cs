@@ -28,6 +28,12 @@ namespace FrozenFramework.FiniteStateMachine
 				currentState.OnUpdate();
 			}
 		}
+		
+		void FixedUpdate() {
+			if( currentState != null ) {
+				currentState.OnFixedUpdate();
+			}
+		}
 			
 		/// <summary>
 		/// The previous state exits before the new one enters; the first call has no state to exit.

@@ -22,9 +22,6 @@ namespace FrozenFramework.FiniteStateMachine
 		public abstract void OnEnter();
 		public abstract void OnExit();
 		public abstract void OnUpdate();
-		/// <summary>
-		/// The machine shown calls OnUpdate only; OnFixedUpdate is not called by it.
-		/// </summary>
 		public abstract void OnFixedUpdate();
 		
 	}
