@@ -1,6 +1,7 @@
 // The engine's part: creates the framework's classes and calls Start, Update and FixedUpdate as the engine would.
 using System;
 using FrozenFramework.FiniteStateMachine;
+using FrozenFramework.Localization;
 using UnityEngine;
 
 // State machine: two child states, switched once by name and once by state.
@@ -19,6 +20,13 @@ machine.setState( "Play" );
 machineObject.SendMessage( "Update" );
 machineObject.SendMessage( "FixedUpdate" );
 machine.setState( machine.initialState );
+
+// Localization: English, or Portuguese where the system language is.
+foreach ( TextKey key in Enum.GetValues<TextKey>() ) {
+	Console.WriteLine( "strings: " + key + " = " + Strings<TextKey>.Get( key ) );
+}
+
+enum TextKey { Title, Start }
 
 class PrintingState : GameState
 {
