@@ -56,7 +56,6 @@ namespace UnityEngine
 
 		public override string name {
 			get { return gameObject.name; }
-			set { gameObject.name = value; }
 		}
 
 		public T GetComponent<T>() where T : class {
@@ -101,7 +100,7 @@ namespace UnityEngine
 		public static Object[] LoadAll( string path ) {
 			return Directory.GetFiles( Path.Combine( AppContext.BaseDirectory, "Resources", path ) )
 				.OrderBy( file => file, StringComparer.Ordinal )
-				.Select( file => new TextAsset { name = Path.GetFileNameWithoutExtension( file ), text = File.ReadAllText( file ) } )
+				.Select( file => new TextAsset { text = File.ReadAllText( file ) } )
 				.ToArray<Object>();
 		}
 	}
